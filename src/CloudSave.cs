@@ -1,0 +1,10 @@
+using UnityEngine;
+
+
+public class CloudSave : MonoBehaviour {
+    void Start() {
+    }
+
+    void Update() {
+    }
+}
