@@ -98,7 +98,7 @@ namespace UnityEngine {
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 	}
-	public struct Quaternion { public float x, y, z, w; }
+	public struct Quaternion { public float y; }
 	public struct Color { }
 	public struct Rect { }
 
