@@ -19,6 +19,7 @@ public class CustomPanel : MonoBehaviour {
     }
 
     public void Show(bool animated) {
+        StopAllCoroutines();
         if (animated) {
             main_obj.SetActive(true);
             anim.Play("panel_slide_from_right");

@@ -53,7 +53,8 @@ namespace UnityEngine {
 			var m = GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			m?.Invoke(this, m.GetParameters().Length > 0 ? [arg] : null);
 		}
-		public void StartCoroutine(IEnumerator routine) => Engine.Step(routine);
+		public void StartCoroutine(IEnumerator routine) => Engine.Step(this, routine);
+		public void StopAllCoroutines() => Engine.routines.RemoveAll(r => r.owner == this);
 	}
 
 	public class GameObject : Object {
@@ -158,13 +159,13 @@ namespace UnityEngine {
 
 	public static class Engine {
 		internal static List<GameObject> objects = [];
-		static List<(IEnumerator routine, Func<bool> ready)> routines = [];
+		internal static List<(MonoBehaviour owner, IEnumerator routine, Func<bool> ready)> routines = [];
 
-		internal static void Step(IEnumerator routine) {
+		internal static void Step(MonoBehaviour owner, IEnumerator routine) {
 			if (!routine.MoveNext()) return;
 			var y = routine.Current;
 			float t = Time.time + (y is WaitForSeconds w ? w.seconds : 0);
-			routines.Add((routine, () => y is AsyncOperation a ? a.isDone : Time.time >= t));
+			routines.Add((owner, routine, () => y is AsyncOperation a ? a.isDone : Time.time >= t));
 		}
 
 		public static void Frame(float dt) {
@@ -184,7 +185,7 @@ namespace UnityEngine {
 			var now = routines.ToList();
 			routines.Clear();
 			foreach (var r in now) {
-				if (r.ready()) Step(r.routine);
+				if (r.ready()) Step(r.owner, r.routine);
 				else routines.Add(r);
 			}
 		}

@@ -186,6 +186,10 @@ public class GameTests {
 		panel.Hide(true);
 		Frames(1, anim.length / 2);
 		Assert.Equal(("panel_slide_to_left", true, true), (anim.clip, main.activeSelf, panel.is_active));
+		panel.Show(true);
+		Frames(2, anim.length);
+		Assert.Equal((true, true), (main.activeSelf, panel.is_active));
+		panel.Hide(true);
 		Frames(1, anim.length);
 		Assert.Equal((false, false), (main.activeSelf, panel.is_active));
 		panel.Show(false);
