@@ -1,8 +1,4 @@
-using Color = UnityEngine.Color;
-using Rect = UnityEngine.Rect;
 using System.Collections;
-using Vectrosity;
-using UnityEngine.EventSystems;
 using UnityEngine;
 
 public class CustomPanel : MonoBehaviour {

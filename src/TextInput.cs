@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Xml.Serialization;
 
 [RequireComponent(typeof(UIInput))]
 public class TextInput : MonoBehaviour

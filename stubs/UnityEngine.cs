@@ -7,9 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 
-namespace UnityEngine.EventSystems { }
-namespace Vectrosity { }
-
 namespace UnityEngine {
 	public class Object {
 		public string name;
@@ -100,8 +97,6 @@ namespace UnityEngine {
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 	}
 	public struct Quaternion { public float y; }
-	public struct Color { }
-	public struct Rect { }
 
 	public class Rigidbody : Component { public bool isKinematic; }
 	public class Collision { public GameObject gameObject; }
